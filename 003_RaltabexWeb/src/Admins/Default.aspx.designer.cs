@@ -1,0 +1,7 @@
+namespace Raltabex.Web.Admins
+{
+    public partial class Default
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

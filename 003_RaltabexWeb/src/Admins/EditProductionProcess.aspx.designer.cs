@@ -1,0 +1,11 @@
+namespace Raltabex.Web.Admins
+{
+    public partial class EditProductionProcess
+    {
+        protected global::System.Web.UI.WebControls.HiddenField hf_contentinit;
+
+        protected global::System.Web.UI.WebControls.HiddenField hfContent;
+
+        protected global::System.Web.UI.WebControls.Button btnSave;
+    }
+}

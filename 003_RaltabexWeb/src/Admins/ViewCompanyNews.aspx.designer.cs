@@ -1,0 +1,9 @@
+namespace Raltabex.Web.Admins
+{
+    public partial class ViewCompanyNews
+    {
+        protected global::System.Web.UI.WebControls.Repeater r_news;
+
+        protected global::Wuqi.Webdiyer.AspNetPager AspNetPager;
+    }
+}

@@ -1,0 +1,8 @@
+namespace Raltabex.Web.Admins
+{
+    public partial class ViewJobs
+    {
+        protected global::System.Web.UI.WebControls.Repeater r_jobs;
+        protected global::Wuqi.Webdiyer.AspNetPager AspNetPager;
+    }
+}

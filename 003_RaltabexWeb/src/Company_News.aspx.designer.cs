@@ -1,0 +1,9 @@
+namespace Raltabex.Web
+{
+    public partial class CompanyNews
+    {
+        protected global::System.Web.UI.WebControls.Literal lcontenttitle;
+        protected global::System.Web.UI.WebControls.Literal lcontent;
+        protected global::Wuqi.Webdiyer.AspNetPager AspNetPager;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Raltabex.Web
+{
+    public partial class Default
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

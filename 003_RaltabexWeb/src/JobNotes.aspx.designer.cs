@@ -1,0 +1,8 @@
+namespace Raltabex.Web
+{
+    public partial class JobNotes
+    {
+        protected global::System.Web.UI.WebControls.Literal lcontenttitle;
+        protected global::System.Web.UI.WebControls.Literal lcontent;
+    }
+}

@@ -1,0 +1,9 @@
+namespace Raltabex.Web
+{
+    public partial class News
+    {
+        protected global::System.Web.UI.WebControls.Literal lcontenttitle;
+
+        protected global::System.Web.UI.WebControls.Literal lcontent;
+    }
+}
