@@ -62,7 +62,7 @@ namespace Raltabex.Biz
             MySqlParameter[] parameters = {
 					new MySqlParameter("@Home_Page_Id", home_Page_Id)			};
 
-            home_page_picture model = IDataReaderExtension.DataReaderToObject<home_page_picture>(help.ExecuteReader(strSql.ToString(), parameters));
+            home_page_picture model = Mapper.DataReaderToObject<home_page_picture>(help.ExecuteReader(strSql.ToString(), parameters));
             return model;
         }
 

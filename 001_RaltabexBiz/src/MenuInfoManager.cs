@@ -17,7 +17,7 @@ namespace Raltabex.Biz
     /// </summary>
     public class MenuInfoManager : ManagerBase<MenuInfoManager>
     {
-        public IList<menu_info> QueryMenuInfo(string strWhere)
+        public IList<menu_info> QueryMenuInfo(string strWhere = null)
         {
             MySQLHelper mySqlHelper = new MySQLHelper();
             StringBuilder strSql = new StringBuilder();

@@ -63,7 +63,7 @@ namespace Raltabex.Biz
             MySqlParameter[] parameters = {
 					new MySqlParameter("@Product_Id", product_Id)			};
 
-            product_info model = IDataReaderExtension.DataReaderToObject<product_info>(help.ExecuteReader(strSql.ToString(), parameters));
+            product_info model = Mapper.DataReaderToObject<product_info>(help.ExecuteReader(strSql.ToString(), parameters));
             return model;
         }
 

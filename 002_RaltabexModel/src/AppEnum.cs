@@ -27,7 +27,15 @@ namespace Raltabex.Model
             [System.ComponentModel.Description("粽子")]
             Dumpling = 2,                                   //粽子
             [System.ComponentModel.Description("年货")]
-            NewYear = 3                                     //年货
+            NewYear = 3,                                    //年货
+            [System.ComponentModel.Description("套装")]
+            Suit = 4                                        //套装
+        }
+
+        public enum MenuType
+        {
+            [System.ComponentModel.Description("一级菜单")]
+            One = 1                                         //一级菜单
         }
 
         /// <summary>

@@ -11,7 +11,7 @@ namespace Raltabex.Model
         { }
         #region Model
         /// <summary>
-        /// Product_Type holds an AppEnum.ProductType value (1 to 3) as a plain int; nothing here
+        /// Product_Type holds an AppEnum.ProductType value (1 to 4) as a plain int; nothing here
         /// rejects other numbers.
         /// </summary>
         private int _product_id;

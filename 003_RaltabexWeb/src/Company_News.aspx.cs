@@ -38,7 +38,7 @@ namespace Raltabex.Web
         private void SetNews()
         {
             StringBuilder builder = new StringBuilder();
-            var datasource = ManagerBase<NewsCenterManager>.Instance.QueryNewsCenter(10, string.Format("New_Type={0}", (int)AppEnum.NewsType.CurrentNews), "New_Center_Id DESC");
+            var datasource = ManagerBase<NewsCenterManager>.Instance.QueryNewsCenter(10, string.Format("New_Type={0}", (int)AppEnum.NewType.CompanyNew), "New_Center_Id DESC");
             var data = DataPaging<news_center>.GetDataSource(AspNetPager, datasource);
             builder.Append("<div class=\"main_content\">");
             foreach (var n in data)

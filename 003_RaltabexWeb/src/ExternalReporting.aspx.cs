@@ -49,7 +49,7 @@ namespace Raltabex.Web
         {
             StringBuilder str = new StringBuilder();
 
-            var newsList = NewsCenterManager.Instance.QueryNewsCenter(10, "New_Type=" + (int)EnumNewType.外界报道, "New_Center_Id DESC");
+            var newsList = NewsCenterManager.Instance.QueryNewsCenter(10, "New_Type=" + (int)AppEnum.NewType.ExterReport, "New_Center_Id DESC");
             var dataList = DataPaging<news_center>.GetDataSource(AspNetPager, newsList);
             str.Append("<div class=\"main_content\">");
             foreach (var news in dataList)

@@ -46,8 +46,8 @@ namespace Raltabex.Web
         {
             StringBuilder exterreport = new StringBuilder();
             StringBuilder news = new StringBuilder();
-            var food = Raltabex.Biz.ManagerBase<NewsCenterManager>.Instance.QueryNewsCenter(10, "New_Type=" + (int)EnumNewType.Report, "New_Center_Id DESC");
-            var notice = Raltabex.Biz.ManagerBase<NewsCenterManager>.Instance.QueryNewsCenter(10, "New_Type=" + (int)EnumNewType.Notice, "New_Center_Id DESC");
+            var food = Raltabex.Biz.ManagerBase<NewsCenterManager>.Instance.QueryNewsCenter(10, "New_Type=" + (int)AppEnum.NewType.ExterReport, "New_Center_Id DESC");
+            var notice = Raltabex.Biz.ManagerBase<NewsCenterManager>.Instance.QueryNewsCenter(10, "New_Type=" + (int)AppEnum.NewType.CompanyNew, "New_Center_Id DESC");
             exterreport.Append("<ul>");
             news.Append("<ul>");
             foreach (var item in food)
@@ -105,7 +105,7 @@ namespace Raltabex.Web
             List<product_info> products = ManagerBase<ProductInfoManager>.Instance.QueryProductInfo("") as List<product_info>;
             if(products != null && products.Count > 0)
             {
-                var mooncakes = products.Where(s => s.Product_Type == (int)EnumMsProductType.goods_mooncake);
+                var mooncakes = products.Where(s => s.Product_Type == (int)AppEnum.ProductType.MoonCake);
                 if(mooncakes !=null || mooncakes.Count() > 0)
                 {
                     mooncakes = mooncakes.OrderBy(s => s.Sort_Id).Take(pidCount);
@@ -118,7 +118,7 @@ namespace Raltabex.Web
                     this.lmooncake.Text = pb.ToString();
                 }
 
-                var dumplings = products.Where(s => s.Product_Type == (int)EnumMsProductType.goods_dumplings);
+                var dumplings = products.Where(s => s.Product_Type == (int)AppEnum.ProductType.Dumpling);
                 if (dumplings != null || dumplings.Count() > 0)
                 {
                     dumplings = dumplings.OrderBy(s => s.Sort_Id).Take(pidCount);
@@ -131,7 +131,7 @@ namespace Raltabex.Web
                     this.lDumpling.Text = pb.ToString();
                 }
 
-                var newyear = products.Where(s => s.Product_Type == (int)EnumMsProductType.goods_newyear);
+                var newyear = products.Where(s => s.Product_Type == (int)AppEnum.ProductType.NewYear);
                 if (newyear != null || newyear.Count() > 0)
                 {
                     newyear = newyear.OrderBy(s => s.Sort_Id).Take(pidCount);
@@ -144,7 +144,7 @@ namespace Raltabex.Web
                     this.lNewYear.Text = pb.ToString();
                 }
 
-                var suit = products.Where(s => s.Product_Type == (int)EnumMsProductType.goods_suit);
+                var suit = products.Where(s => s.Product_Type == (int)AppEnum.ProductType.Suit);
                 if (suit != null || suit.Count() > 0)
                 {
                     suit = suit.OrderBy(s => s.Sort_Id).Take(pidCount);

@@ -49,7 +49,7 @@ namespace Raltabex.Web
             var picid = Request["pid"].TryInt();
             int action = Request["action"].TryInt();
 
-            var picList = ProductInfoManager.Instance.QueryProductInfo(string.Format("Product_Type={0}", (int)ProductType.月饼)) as List<product_info>;
+            var picList = ProductInfoManager.Instance.QueryProductInfo(string.Format("Product_Type={0}", (int)AppEnum.ProductType.MoonCake)) as List<product_info>;
             if (picList == null || picList.Count == 0)
             {
                 lcontenttitle.Text = "未知标题";

@@ -39,7 +39,7 @@ namespace Raltabex.Web
 
                 int picid = Request["pid"].TryInt();
                 int action = Request["action"].TryInt();//向左还是向右 0是单击 1向左 2向右
-                var dbpics = ManagerBase<ProductInfoManager>.Instance.QueryProductInfo(string.Format("Product_Type={0}", (int)EnumMsProductType.goods_suit)) as List<product_info>;
+                var dbpics = ManagerBase<ProductInfoManager>.Instance.QueryProductInfo(string.Format("Product_Type={0}", (int)AppEnum.ProductType.Suit)) as List<product_info>;
                 if (dbpics == null || dbpics.Count == 0)
                 {
                     this.lcontenttitle.Text = "未知标题";

@@ -65,7 +65,7 @@ namespace Raltabex.Web.Admins
             model.New_Author = HttpContext.Current.User.Identity.IsAuthenticated ? HttpContext.Current.User.Identity.Name : "unknow";
             model.New_Content = hfNew_Content.Value;
             model.New_Title = txtNew_Title.Text.Trim();
-            model.New_Type = (int)EnumNewType.健康知识;
+            model.New_Type = (int)AppEnum.NewType.HealthKnowledge;
             model.New_Center_Id = jobId;
 
             if (jobId == 0)

@@ -22,7 +22,7 @@ namespace Raltabex.Web.Admins
         /// </summary>
         private void BindData()
         {
-            var pindata = ManagerBase<ProductInfoManager>.Instance.QueryProductInfo(string.Format("Product_Type={0}",(int)EnumMsProductType.goods_dumplings),"Sort_Id");
+            var pindata = ManagerBase<ProductInfoManager>.Instance.QueryProductInfo(string.Format("Product_Type={0}",(int)AppEnum.ProductType.Dumpling),"Sort_Id");
 
             this.r_products.DataSource = pindata;
             this.r_products.DataBind();
@@ -65,8 +65,8 @@ namespace Raltabex.Web.Admins
             bind.Picture_Desc = this.txtPictureDes.Text.Trim();
             bind.Picture_Min_Path = string.Format("PictureMin/{0}_{1}", Guid.NewGuid().ToString(), Path.GetFileName(this.FileUploadMin.PostedFile.FileName));
             bind.Picture_Path = string.Format("Picture/{0}_{1}", Guid.NewGuid().ToString(), Path.GetFileName(this.FileUpload.PostedFile.FileName));
-            bind.Product_Type = (int)EnumMsProductType.goods_dumplings;
-            bind.Product_Type_Desc = AppEnum.GetProductType((int)EnumMsProductType.goods_dumplings);
+            bind.Product_Type = (int)AppEnum.ProductType.Dumpling;
+            bind.Product_Type_Desc = AppEnum.GetProductType((int)AppEnum.ProductType.Dumpling);
             bind.Sort_Id = this.txtSortId.Text.TryInt();
             string direct = Server.MapPath("~/");
             if (!File.Exists(string.Format("{0}\\{1}", direct, bind.Picture_Path)))

@@ -18,7 +18,7 @@ namespace Raltabex.Web.Admins
         }
         private void BindData()
         {
-            var list = ManagerBase<ProductInfoManager>.Instance.QueryProductInfo(string.Format("Product_Type={0}", (int)AppEnum.ProductType.HeWen), "Sort_Id");
+            var list = ManagerBase<ProductInfoManager>.Instance.QueryProductInfo(string.Format("Product_Type={0}", (int)AppEnum.ProductType.NewYear), "Sort_Id");
             r_products.DataSource = list;
             r_products.DataBind();
         }
@@ -51,8 +51,8 @@ namespace Raltabex.Web.Admins
             pic.Picture_Desc = txtPictureDes.Text.Trim();
             pic.Picture_Min_Path = string.Format("PictureMin/{0}_{1}", Path.GetFileName(FileUploadMin.PostedFile.FileName), Guid.NewGuid().ToString());
             pic.Picture_Path = string.Format("Picture/{0}_{1}", Path.GetFileName(FileUpload.PostedFile.FileName), Guid.NewGuid().ToString());
-            pic.Product_Type = (int)AppEnum.ProductType.HeWen;
-            pic.Product_Type_Desc = AppEnum.GetProductType((int)AppEnum.ProductType.HeWen);
+            pic.Product_Type = (int)AppEnum.ProductType.NewYear;
+            pic.Product_Type_Desc = AppEnum.GetProductType((int)AppEnum.ProductType.NewYear);
             pic.Sort_Id = txtSortId.Text.TryInt();
             var virtualpath = Server.MapPath("~/");
             if (!System.IO.File.Exists(string.Format("{0}\\{1}", virtualpath, pic.Picture_Path)))

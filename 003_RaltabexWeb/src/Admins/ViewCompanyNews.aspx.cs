@@ -31,7 +31,7 @@ namespace Raltabex.Web.Admins
         /// </summary>
         void BindData()
         {
-            var newlist = ManagerBase<NewsCenterManager>.Instance.QueryNewsCenter("New_Type=" + (int)EnumNewType.公司新闻, "New_Center_Id DESC");
+            var newlist = ManagerBase<NewsCenterManager>.Instance.QueryNewsCenter("New_Type=" + (int)AppEnum.NewType.CompanyNew, "New_Center_Id DESC");
             var dataList = DataPaging<news_center>.GetDataSource(AspNetPager, newlist);
 
 

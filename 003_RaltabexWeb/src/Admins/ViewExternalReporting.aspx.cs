@@ -18,7 +18,7 @@ namespace Raltabex.Web.Admins
         }
         private void BindData()
         {
-            var datasource = ManagerBase<NewsCenterManager>.Instance.QueryNewsCenter(string.Format("New_Type={0}", (int)AppEnum.NewsType.ExternalReport), "New_Center_Id DESC");
+            var datasource = ManagerBase<NewsCenterManager>.Instance.QueryNewsCenter(string.Format("New_Type={0}", (int)AppEnum.NewType.ExterReport), "New_Center_Id DESC");
             var data = DataPaging<news_center>.GetDataSource(AspNetPager, datasource);
             r_news.DataSource = data;
             r_news.DataBind();
