@@ -10,7 +10,7 @@ namespace Raltabex.Web.ueditor.dialogs.image
         public string Url = "222<2&amp;22";
         protected void Page_Load(object sender, EventArgs e)
         {
-            Url = filter(Request["url"]);
+            Url = filter(Request["url"] ?? string.Empty);
         }
 
 

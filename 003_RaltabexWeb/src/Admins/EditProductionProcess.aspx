@@ -1,0 +1,11 @@
+<%@ Page Language="C#" MasterPageFile="~/Master/Admin.master" AutoEventWireup="true" CodeBehind="EditProductionProcess.aspx.cs" Inherits="Raltabex.Web.Admins.EditProductionProcess" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+    <h2>生产工艺</h2>
+    <textarea id="editor" rows="18" cols="100"></textarea>
+    <iframe src="/ueditor/dialogs/image/upload.aspx?url=" width="700" height="70" frameborder="0"></iframe>
+    <asp:HiddenField ID="hf_contentinit" runat="server" />
+    <asp:HiddenField ID="hfContent" runat="server" />
+    <p><asp:Button ID="btnSave" runat="server" Text="保存" OnClick="btnSave_Click" /></p>
+    <script type="text/javascript" src="/ueditor/editor.js"></script>
+    <script type="text/javascript">editor('<%= hf_contentinit.ClientID %>', '<%= hfContent.ClientID %>', '<%= btnSave.ClientID %>');</script>
+</asp:Content>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="up.aspx.cs" Inherits="Raltabex.Web.ueditor.dialogs.image.up" %>
