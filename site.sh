@@ -5,6 +5,8 @@ ROOT=$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)
 WEB=$ROOT/003_RaltabexWeb/src
 RUN=$ROOT/.run
 FCGI_PORT=9123
+# the code joins paths with backslashes (uploads, deletes): Mono maps them for the site and the tests
+export MONO_IOMAP=all
 STARTED_DB=
 
 install_packages() {
@@ -63,7 +65,7 @@ http {
   }
 }
 EOF
-  MONO_IOMAP=all fastcgi-mono-server4 /applications=/:"$WEB"/ /socket=tcp:127.0.0.1:$FCGI_PORT >"$RUN/fastcgi.log" 2>&1 &
+  fastcgi-mono-server4 /applications=/:"$WEB"/ /socket=tcp:127.0.0.1:$FCGI_PORT >"$RUN/fastcgi.log" 2>&1 &
   echo $! > "$RUN/fastcgi.pid"
   nginx -c "$RUN/nginx.conf"
   for _ in $(seq 120); do
