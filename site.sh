@@ -83,3 +83,12 @@ stop_all() {
   if [ -n "$STARTED_DB" ]; then mysqladmin -uroot shutdown 2>/dev/null; fi
   return 0
 }
+
+# Everything up to a serving site; what was started is stopped when the calling script exits.
+start_all() {
+  install_packages
+  build_site
+  start_db
+  trap stop_all EXIT
+  start_site
+}
