@@ -11,7 +11,7 @@ STARTED_DB=
 
 install_packages() {
   local need=() p
-  for p in mono-devel mono-fastcgi-server4 nginx-light mariadb-server libgdiplus fonts-dejavu-core; do
+  for p in curl mono-devel mono-fastcgi-server4 nginx-light mariadb-server libgdiplus fonts-dejavu-core; do
     dpkg -s "$p" >/dev/null 2>&1 || need+=("$p")
   done
   if [ ${#need[@]} -gt 0 ]; then
@@ -21,7 +21,6 @@ install_packages() {
 
 build_site() {
   dotnet build "$ROOT/003_RaltabexWeb/Raltabex.Web.csproj" -nologo -v q -clp:NoSummary
-  mkdir -p "$WEB/FirstPage" "$WEB/Picture" "$WEB/PictureMin" "$WEB/uploadfiles"
 }
 
 start_db() {
