@@ -40,12 +40,13 @@ namespace Raltabex.Tests
             values["txtValiCode"] = "12345";
             var refused = site.PostBack("User_Login.aspx", form, values, "btnLogin");
             Assert.Contains("alert('请输入正确的验证码')", refused);
+            Assert.Contains("alert('系统超时,请稍后重试')", site.PostBack("User_Login.aspx", form, values, "btnLogin"));
         }
 
         [Fact]
         public void PasswordIsCheckedAndChangedAsItsMD5()
         {
-            UserInfoManager.Instance.Add(new user_info { Login_Name = mark, User_Name = mark, Register_Time = DateTime.Now, Last_Login_Time = DateTime.Now, Last_Login_IP = "" });
+            Assert.True(UserInfoManager.Instance.Add(new user_info { Login_Name = mark, User_Name = mark, Register_Time = DateTime.Now, Last_Login_Time = DateTime.Now, Last_Login_IP = "" }) > 0);
             Assert.True(UserInfoManager.Instance.UpdatePassword(new user_info { Login_Name = mark, Password = Util.MD5Encrypt("old") }));
             Assert.True(UserInfoManager.Instance.UserIsExists(mark, Util.MD5Encrypt("old")));
             Assert.True(UserInfoManager.Instance.UpdatePassword(new user_info { Login_Name = mark, Password = Util.MD5Encrypt("new") }));
@@ -83,6 +84,7 @@ namespace Raltabex.Tests
                 var saved = JobInfoManager.Instance.GetModel(job.Job_Id);
                 Assert.Equal("moved " + mark, saved.Job_Address);
                 Assert.Equal(new DateTime(2030, 1, 31), saved.Effective_Duration);
+                Assert.Equal(4, saved.Job_Number);
                 Assert.Contains("moved " + mark, site.Html("SocialRecruitment.aspx"));
             }
             finally

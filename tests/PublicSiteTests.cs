@@ -67,6 +67,8 @@ namespace Raltabex.Tests
             Assert.Contains("<h2>在线客服</h2>", html);
             Assert.Contains("客服电话", html);
             Assert.Contains("<a href=\"OnlineCustomer.aspx\">在线客服</a>", html);
+            foreach (string page in new[] { "GrowthCourse.aspx", "JobNotes.aspx", "ProductSuit.aspx" })
+                Assert.Contains("未知标题", site.Html(page + "/It's"));
         }
 
         [Fact]

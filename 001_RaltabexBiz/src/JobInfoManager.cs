@@ -184,7 +184,7 @@ namespace Raltabex.Biz
 
             MySQLHelper mySqlHelper = new MySQLHelper();
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select Job_Id, Job_Position, Job_Address, Job_Treatment, Publish_Time, Effective_Duration, Job_Requirement, Create_Time, Last_Change_Time  ");
+            strSql.Append("select Job_Id, Job_Position, Job_Address, Job_Treatment, Publish_Time, Effective_Duration, Job_Requirement, Create_Time, Last_Change_Time, Job_Number  ");
             strSql.Append("  from job_info ");
             strSql.Append(" where Job_Id=@Job_Id");
             MySqlParameter[] parameters = {

@@ -14,7 +14,7 @@ namespace Raltabex.Biz
         /// <summary>
         /// 获得数据列表
         /// </summary>
-        public IList<page_info> QueryPageInfo(string strWhere)
+        public IList<page_info> QueryPageInfo(string strWhere, params MySqlParameter[] parameters)
         {
             MySQLHelper help = new MySQLHelper();
             StringBuilder strSql = new StringBuilder();
@@ -25,7 +25,7 @@ namespace Raltabex.Biz
                 strSql.Append(" where " + strWhere);
             }
 
-            IList<page_info> list = Mapper.DataReaderToList<page_info>(help.ExecuteReader(strSql.ToString()));
+            IList<page_info> list = Mapper.DataReaderToList<page_info>(help.ExecuteReader(strSql.ToString(), parameters));
             return list;
         }
 

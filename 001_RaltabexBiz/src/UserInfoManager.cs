@@ -66,6 +66,7 @@ namespace Raltabex.Biz
             strSql.Append("Login_Name,User_Name,Register_Time,Last_Login_Time,Last_Login_IP)");
             strSql.Append(" values (");
             strSql.Append("@Login_Name,@User_Name,@Register_Time,@Last_Login_Time,@Last_Login_IP)");
+            strSql.Append(";SELECT LAST_INSERT_ID();");
             MySqlParameter[] parameters = {
 					new MySqlParameter("@Login_Name", model.Login_Name),
 					new MySqlParameter("@User_Name", model.User_Name),

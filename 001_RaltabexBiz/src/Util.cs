@@ -1,3 +1,5 @@
+using System.IO;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using System.Web;
@@ -46,6 +48,14 @@ namespace Raltabex.Common
                 }
                 return sb.ToString();
             }
+        }
+
+        /// <summary>
+        /// 是否允许上传的图片扩展名
+        /// </summary>
+        public static bool IsPictureFile(string fileName)
+        {
+            return new[] { ".jpg", ".jpeg", ".gif", ".png", ".bmp" }.Contains(Path.GetExtension(fileName).ToLower());
         }
 
         public static string GetIP()

@@ -3,6 +3,7 @@ using Raltabex.Biz;
 using System.Linq;
 using System.IO;
 using Raltabex.Model;
+using MySql.Data.MySqlClient;
 
 namespace Raltabex.Web
 {
@@ -23,7 +24,7 @@ namespace Raltabex.Web
         private void SetContent()
         {
             string fileName = Path.GetFileName(Request.Url.AbsolutePath);
-            var pageInfo = Raltabex.Biz.ManagerBase<PageInfoManager>.Instance.QueryPageInfo((string.Format("Page_Url='{0}'", fileName)));
+            var pageInfo = Raltabex.Biz.ManagerBase<PageInfoManager>.Instance.QueryPageInfo("Page_Url=@Page_Url", new MySqlParameter("@Page_Url", fileName));
             if (pageInfo == null || pageInfo.Count == 0)
             {
                 this.lcontenttitle.Text = "未知标题";

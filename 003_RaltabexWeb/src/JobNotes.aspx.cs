@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using Raltabex.Biz;
 using Raltabex.Model;
+using MySql.Data.MySqlClient;
 
 namespace Raltabex.Web
 {
@@ -19,7 +20,7 @@ namespace Raltabex.Web
         private void SetTitle()
         {
             string fileName = Path.GetFileName(Request.Url.AbsolutePath);
-            var pageInfo = Raltabex.Biz.ManagerBase<PageInfoManager>.Instance.QueryPageInfo((string.Format("Page_Url='{0}'",fileName)));
+            var pageInfo = Raltabex.Biz.ManagerBase<PageInfoManager>.Instance.QueryPageInfo("Page_Url=@Page_Url", new MySqlParameter("@Page_Url", fileName));
             if (pageInfo == null || pageInfo.Count == 0)
             {
                 this.lcontenttitle.Text = "未知标题";

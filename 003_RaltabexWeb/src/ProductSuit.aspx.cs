@@ -6,6 +6,7 @@ using System.Text;
 using Raltabex.Biz;
 using Raltabex.Common.Extension;
 using Raltabex.Model;
+using MySql.Data.MySqlClient;
 
 namespace Raltabex.Web
 {
@@ -27,7 +28,7 @@ namespace Raltabex.Web
             //图片每侧可以显示 4个
             int count = 4;
             string fileName = Path.GetFileName(Request.Url.AbsolutePath);
-            var pageInfo = Raltabex.Biz.ManagerBase<PageInfoManager>.Instance.QueryPageInfo((string.Format("Page_Url='{0}'", fileName)));
+            var pageInfo = Raltabex.Biz.ManagerBase<PageInfoManager>.Instance.QueryPageInfo("Page_Url=@Page_Url", new MySqlParameter("@Page_Url", fileName));
             if (pageInfo == null || pageInfo.Count == 0)
             {
                 this.lcontenttitle.Text = "未知标题";

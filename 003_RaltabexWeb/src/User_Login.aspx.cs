@@ -38,6 +38,7 @@ namespace Raltabex.Web
             else if (this.txtValiCode.Text.Trim() != this.Session["CheckCode"].ToString())
             {
                 msg = "请输入正确的验证码";
+                this.Session.Remove("CheckCode");
             }
             return msg;
         }
@@ -67,6 +68,7 @@ namespace Raltabex.Web
             }
             else
             {
+                this.Session.Remove("CheckCode");
                 Util.PageAlert("用户名或密码错误");
             }
         }

@@ -59,7 +59,7 @@ namespace Raltabex.Web.Admins
                 errmsg = "请输入待遇";
             else if (this.txtEffective_Duration.Text.Trim().Length == 0)
                 errmsg = "请输入有效期限";
-            else if (!Regex.IsMatch(this.txtEffective_Duration.Text.Trim(), @"^\d{4}-\d{1,2}-\d{1,2}$"))
+            else if (!Regex.IsMatch(this.txtEffective_Duration.Text.Trim(), @"^\d{4}-\d{1,2}-\d{1,2}$") || this.txtEffective_Duration.Text.Trim().TryDateTime() == DateTime.MinValue)
                 errmsg = "请输入正确格式的有效期限";
             else if (this.hfJob_Requirement.Value.Trim().Length == 0)
                 errmsg = "请输入职位要求";

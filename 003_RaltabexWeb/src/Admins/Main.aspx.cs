@@ -23,7 +23,7 @@ namespace Raltabex.Web.Admins
                 }
                 else
                 {
-                    this.Request.Cookies["hfmenu"].Value = value;
+                    this.Response.Cookies["hfmenu"].Value = value;
                 }
 
                 if (this.Request.Cookies["hfmenuitem"] == null)
@@ -34,7 +34,7 @@ namespace Raltabex.Web.Admins
                 }
                 else
                 {
-                    this.Request.Cookies["hfmenuitem"].Value = value;
+                    this.Response.Cookies["hfmenuitem"].Value = value;
                 }
             }
         }

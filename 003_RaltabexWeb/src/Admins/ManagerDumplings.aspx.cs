@@ -47,6 +47,10 @@ namespace Raltabex.Web.Admins
             {
                 msg = "请选择要上传的图片";
             }
+            else if (!Util.IsPictureFile(this.FileUpload.Value) || !Util.IsPictureFile(this.FileUploadMin.Value))
+            {
+                msg = "上传文件扩展名是不允许的扩展名";
+            }
             else if (!Util.IsInteger(this.txtSortId.Text.Trim()))
             {
                 msg = "请输入正确的排序号";

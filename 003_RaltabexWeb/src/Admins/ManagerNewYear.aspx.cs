@@ -37,6 +37,10 @@ namespace Raltabex.Web.Admins
             {
                 check = "请选择要上传的图片";
             }
+            else if (!Util.IsPictureFile(FileUpload.Value) || !Util.IsPictureFile(FileUploadMin.Value))
+            {
+                check = "上传文件扩展名是不允许的扩展名";
+            }
             else if (!Util.IsInteger(txtSortId.Text.Trim()))
             {
                 check = "请输入正确的排序号";
@@ -49,8 +53,8 @@ namespace Raltabex.Web.Admins
             pic.Create_Time = DateTime.Now;
             pic.Last_Change_Time = pic.Create_Time;
             pic.Picture_Desc = txtPictureDes.Text.Trim();
-            pic.Picture_Min_Path = string.Format("PictureMin/{0}_{1}", Path.GetFileName(FileUploadMin.PostedFile.FileName), Guid.NewGuid().ToString());
-            pic.Picture_Path = string.Format("Picture/{0}_{1}", Path.GetFileName(FileUpload.PostedFile.FileName), Guid.NewGuid().ToString());
+            pic.Picture_Min_Path = string.Format("PictureMin/{0}_{1}", Guid.NewGuid().ToString(), Path.GetFileName(FileUploadMin.PostedFile.FileName));
+            pic.Picture_Path = string.Format("Picture/{0}_{1}", Guid.NewGuid().ToString(), Path.GetFileName(FileUpload.PostedFile.FileName));
             pic.Product_Type = (int)AppEnum.ProductType.NewYear;
             pic.Product_Type_Desc = AppEnum.GetProductType((int)AppEnum.ProductType.NewYear);
             pic.Sort_Id = txtSortId.Text.TryInt();

@@ -46,6 +46,8 @@ namespace Raltabex.Web.Admins
                 errmsg = "请输入图片描述";
             else if (this.FileUpload.Value.Trim().Length == 0 || this.FileUploadMin.Value.Trim().Length == 0)
                 errmsg = "请选择要上传的图片";
+            else if (!Util.IsPictureFile(this.FileUpload.Value) || !Util.IsPictureFile(this.FileUploadMin.Value))
+                errmsg = "上传文件扩展名是不允许的扩展名";
             else if (!Util.IsInteger(this.txtSortId.Text.Trim()))
                 errmsg = "请输入正确的排序号";
             return errmsg;
@@ -60,8 +62,8 @@ namespace Raltabex.Web.Admins
             model.Create_Time = DateTime.Now;
             model.Last_Change_Time = model.Create_Time;
             model.Picture_Desc = this.txtPictureDes.Text.Trim();
-            model.Picture_Min_Path = string.Format("PictureMin/{0}_{1}", Path.GetFileName(this.FileUploadMin.PostedFile.FileName), Guid.NewGuid().ToString());
-            model.Picture_Path = string.Format("Picture/{0}_{1}", Path.GetFileName(this.FileUpload.PostedFile.FileName), Guid.NewGuid().ToString());
+            model.Picture_Min_Path = string.Format("PictureMin/{0}_{1}", Guid.NewGuid().ToString(), Path.GetFileName(this.FileUploadMin.PostedFile.FileName));
+            model.Picture_Path = string.Format("Picture/{0}_{1}", Guid.NewGuid().ToString(), Path.GetFileName(this.FileUpload.PostedFile.FileName));
             model.Product_Type = 4;
             model.Product_Type_Desc = AppEnum.GetProductType(4);
             model.Sort_Id = this.txtSortId.Text.TryInt();

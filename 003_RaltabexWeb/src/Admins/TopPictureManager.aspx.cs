@@ -42,6 +42,10 @@ namespace Raltabex.Web.Admins
             {
                 err = "请选择要上传的图片";
             }
+            else if (!Util.IsPictureFile(FileUpload.Value))
+            {
+                err = "上传文件扩展名是不允许的扩展名";
+            }
             else if (!Util.IsInteger(txtSortId.Text.Trim()))
             {
                 err = "请输入正确的排序号";
@@ -59,7 +63,7 @@ namespace Raltabex.Web.Admins
             hp.Last_Change_Time = hp.Create_Time;
             hp.Page_Content = "";
             hp.Picture_Des = txtPictureDes.Text.Trim();
-            hp.Picture_Path = string.Format("FirstPage/{0}", System.IO.Path.GetFileName(FileUpload.PostedFile.FileName));
+            hp.Picture_Path = string.Format("FirstPage/{0}_{1}", Guid.NewGuid().ToString(), System.IO.Path.GetFileName(FileUpload.PostedFile.FileName));
             hp.Sort_Id = txtSortId.Text.Trim().TryInt();
 
             var serverRoot = Server.MapPath("~/");

@@ -17,7 +17,7 @@ namespace Raltabex.Web.ueditor.dialogs.image
         public string filter(string Url)
         {
             Url = Url.Replace("&", "&amp;");
-            Url = Url.Replace("'", "&qpos;");
+            Url = Url.Replace("'", "&#39;");
             Url = Url.Replace("\"", "&quot;");
             Url = Url.Replace("<", "&lt;");
             Url = Url.Replace(">", "&gt;");
