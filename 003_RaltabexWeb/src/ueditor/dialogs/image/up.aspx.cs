@@ -11,8 +11,6 @@ namespace Raltabex.Web.ueditor.dialogs.image
     {
         //上传文件路径
         private string uploadPath = "uploadfiles/";
-        //上传文件类型  
-        private string fileType = ".jpg,.jpeg,.gif,.png,.bmp";
         //上传文件的大小  
         private int fileSize = 1000;  
         protected void Page_Load(object sender, EventArgs e)
@@ -21,7 +19,7 @@ namespace Raltabex.Web.ueditor.dialogs.image
             HttpPostedFile imgFile = Request.Files[0];
             string fileExt = System.IO.Path.GetExtension(imgFile.FileName).ToLower();
             //检查文件扩展名是否合法  
-            if (fileType.ToLower().Split(',').Contains(fileExt))
+            if (Util.IsPictureFile(imgFile.FileName))
             {
                 //检查文件大小是否合法 
                 if (fileSize * 1024 >= imgFile.ContentLength)
