@@ -2,7 +2,7 @@
 # starts MariaDB (loading the schema when the database is new) and serves the site on
 # http://127.0.0.1:8080/ through nginx and fastcgi-mono-server4.
 ROOT=$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)
-WEB=$ROOT/003_RaltabexWeb/src
+WEB=$ROOT/Raltabex.Web/src
 RUN=$ROOT/.run
 FCGI_PORT=9123
 # the code joins paths with backslashes (uploads, deletes): Mono maps them for the site and the tests
@@ -20,7 +20,7 @@ install_packages() {
 }
 
 build_site() {
-  dotnet build "$ROOT/003_RaltabexWeb/Raltabex.Web.csproj" -nologo -v q -clp:NoSummary
+  dotnet build "$ROOT/Raltabex.Web/Raltabex.Web.csproj" -nologo -v q -clp:NoSummary
 }
 
 start_db() {
@@ -36,7 +36,7 @@ start_db() {
       CREATE USER IF NOT EXISTS 'raltabex'@'127.0.0.1' IDENTIFIED BY 'raltabex';
       GRANT ALL ON raltabex.* TO 'raltabex'@'localhost';
       GRANT ALL ON raltabex.* TO 'raltabex'@'127.0.0.1';"
-    mysql -uroot raltabex < "$ROOT/003_RaltabexWeb/sql/raltabex.sql"
+    mysql -uroot raltabex < "$ROOT/Raltabex.Web/sql/raltabex.sql"
   fi
 }
 
