@@ -99,11 +99,11 @@ namespace Raltabex.Tests
         {
             int job = JobInfoManager.Instance.Add(new job_info { Job_Position = "r " + mark, Publish_Time = DateTime.Now, Effective_Duration = DateTime.Now, Create_Time = DateTime.Now, Last_Change_Time = DateTime.Now });
             int id = ResumeInfoManager.Instance.Add(new resume_info { Job_Id = job, User_Name = mark, Birthday = new DateTime(1990, 1, 1), Graduation_Time = new DateTime(2012, 7, 1) });
-            var listed = ResumeInfoManager.Instance.QueryProductInfo(null, "ri.Create_Time desc").Single(r => r.Resume_Id == id);
+            var listed = ResumeInfoManager.Instance.QueryResumeInfo(null, "ri.Create_Time desc").Single(r => r.Resume_Id == id);
             Assert.Equal("r " + mark, listed.Job_Position);
             Assert.Equal(mark, listed.User_Name);
             Assert.True(ResumeInfoManager.Instance.Delete(id));
-            Assert.Empty(ResumeInfoManager.Instance.QueryProductInfo("Resume_Id=" + id));
+            Assert.Empty(ResumeInfoManager.Instance.QueryResumeInfo("Resume_Id=" + id));
             JobInfoManager.Instance.Delete(job);
         }
 

@@ -178,7 +178,7 @@ namespace Raltabex.Tests
                     { "txtTelePhone", "123" }, { "txtEmail", "a@b.c" }, { "txtContact_Address", "addr" }, { "txtAbility_Level", "good" }, { "txtPersonal_Resume", "cv" }
                 };
                 Assert.Contains("alert('提交简历成功')", site.PostBack(path, form, values, "btnSave"));
-                var saved = ResumeInfoManager.Instance.QueryProductInfo("ri.Job_Id=" + job, "ri.Resume_Id").Single();
+                var saved = ResumeInfoManager.Instance.QueryResumeInfo("ri.Job_Id=" + job, "ri.Resume_Id").Single();
                 Assert.Equal("name " + mark, saved.User_Name);
                 Assert.Equal("女", saved.Sex);
                 Assert.Equal("本科", saved.Education);
@@ -190,7 +190,7 @@ namespace Raltabex.Tests
                 values["txtUser_Name"] = "x";
                 values["txtGraduation_Time"] = "2012";
                 Assert.Contains("alert('请输入正确格式的毕业时间')", site.PostBack(path, form, values, "btnSave"));
-                Assert.Single(ResumeInfoManager.Instance.QueryProductInfo("Job_Id=" + job));
+                Assert.Single(ResumeInfoManager.Instance.QueryResumeInfo("Job_Id=" + job));
                 ResumeInfoManager.Instance.Delete(saved.Resume_Id);
             }
             finally

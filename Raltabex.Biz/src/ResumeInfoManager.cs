@@ -13,7 +13,7 @@ namespace Raltabex.Biz
         /// <summary>
         /// 获得数据列表
         /// </summary>
-        public IList<resume_info> QueryProductInfo(string strWhere)
+        public IList<resume_info> QueryResumeInfo(string strWhere)
         {
             MySQLHelper help = new MySQLHelper();
             StringBuilder strSql = new StringBuilder();
@@ -31,7 +31,7 @@ namespace Raltabex.Biz
         /// <summary>
         /// 获得数据列表
         /// </summary>
-        public IList<resume_info> QueryProductInfo(string strWhere,string filedOrder)
+        public IList<resume_info> QueryResumeInfo(string strWhere,string filedOrder)
         {
             MySQLHelper help = new MySQLHelper();
             StringBuilder strSql = new StringBuilder();

@@ -20,7 +20,7 @@ namespace Raltabex.Web.Admins
 
         private void BindData()
         {
-           var resumes= ManagerBase<ResumeInfoManager>.Instance.QueryProductInfo(null,"ri.Create_Time desc");
+           var resumes= ManagerBase<ResumeInfoManager>.Instance.QueryResumeInfo(null,"ri.Create_Time desc");
 
            var mresumes =DataPaging<Model.resume_info>.GetDataSource(AspNetPager, resumes);
 
