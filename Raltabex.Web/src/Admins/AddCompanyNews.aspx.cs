@@ -40,7 +40,6 @@ namespace Raltabex.Web.Admins
         /// <returns></returns>
         private string CheckInput()
         {
-            int jid = Request["nid"].TryInt();
             string errmsg = string.Empty;
             if (this.txtNew_Title.Text.Trim().Length == 0)
                 errmsg = "请输入标题";
@@ -52,7 +51,7 @@ namespace Raltabex.Web.Admins
         /// <summary>
         /// 保存新闻信息
         /// </summary>
-        private void SaveJob()
+        private void SaveNews()
         {
             int nid = Request["nid"].TryInt();
             var model = new news_center();
@@ -61,7 +60,7 @@ namespace Raltabex.Web.Admins
             model.New_Author = System.Web.HttpContext.Current.User.Identity.IsAuthenticated ? System.Web.HttpContext.Current.User.Identity.Name : "unknow";
             model.New_Content = this.hfNew_Content.Value;
             model.New_Title = this.txtNew_Title.Text.Trim();
-            model.New_Type = 1;
+            model.New_Type = (int)AppEnum.NewType.CompanyNew;
             model.New_Center_Id = nid;
             if (nid == 0)
             {
@@ -98,7 +97,7 @@ namespace Raltabex.Web.Admins
                 Util.PageAlert(output);
                 return;
             }
-            this.SaveJob();
+            this.SaveNews();
         }
 
     }

@@ -26,7 +26,6 @@ namespace Raltabex.Web.Admins
 
         private string CheckInput()
         {
-            var nid = Request["nid"].TryInt();
             var err = string.Empty;
 
             if (txtNew_Title.Text.Trim().Length == 0)
@@ -41,7 +40,7 @@ namespace Raltabex.Web.Admins
             return err;
         }
 
-        private void SaveJob()
+        private void SaveNews()
         {
             var nid = Request["nid"].TryInt();
             var model=new news_center();
@@ -50,7 +49,7 @@ namespace Raltabex.Web.Admins
             model.New_Author = System.Web.HttpContext.Current.User.Identity.IsAuthenticated ? System.Web.HttpContext.Current.User.Identity.Name : "unknow";
             model.New_Content = hfNew_Content.Value;
             model.New_Title = txtNew_Title.Text.Trim();
-            model.New_Type = 2;
+            model.New_Type = (int)AppEnum.NewType.ExterReport;
             model.New_Center_Id = nid;
             if (nid == 0)
             {
@@ -87,7 +86,7 @@ namespace Raltabex.Web.Admins
                 Util.PageAlert(err);
                 return;
             }
-            SaveJob();
+            SaveNews();
         }
     }
 }

@@ -25,11 +25,11 @@ namespace Raltabex.Web.Admins
         /// </summary>
         void BindData()
         {
-            int jobId = Request["nid"].TryInt();
+            int nid = Request["nid"].TryInt();
 
-            news_center job = ManagerBase<NewsCenterManager>.Instance.GetModel(jobId);
-            txtNew_Title.Text = job.New_Title;
-            hf_contentinit.Value = job.New_Content;
+            news_center news = ManagerBase<NewsCenterManager>.Instance.GetModel(nid);
+            txtNew_Title.Text = news.New_Title;
+            hf_contentinit.Value = news.New_Content;
         }
         /// <summary>
         /// 检查页面输入
@@ -37,7 +37,6 @@ namespace Raltabex.Web.Admins
         /// <returns></returns>
         string CheckInput()
         {
-            int jobId = Request["nid"].TryInt();
             string ret = string.Empty;
 
             if (txtNew_Title.Text.Trim().Length == 0)
@@ -55,9 +54,9 @@ namespace Raltabex.Web.Admins
         /// <summary>
         /// 保存健康知识
         /// </summary>
-        void SaveJob()
+        void SaveNews()
         {
-            int jobId = Request["nid"].TryInt();
+            int nid = Request["nid"].TryInt();
 
             news_center model = new news_center();
             model.Create_Time = DateTime.Now;
@@ -66,9 +65,9 @@ namespace Raltabex.Web.Admins
             model.New_Content = hfNew_Content.Value;
             model.New_Title = txtNew_Title.Text.Trim();
             model.New_Type = (int)AppEnum.NewType.HealthKnowledge;
-            model.New_Center_Id = jobId;
+            model.New_Center_Id = nid;
 
-            if (jobId == 0)
+            if (nid == 0)
             {
                 if (ManagerBase<NewsCenterManager>.Instance.Add(model) > 0)
                 {
@@ -104,7 +103,7 @@ namespace Raltabex.Web.Admins
                 Util.PageAlert(ret);
                 return;
             }
-            SaveJob();
+            SaveNews();
         }
     }
 }
