@@ -34,7 +34,7 @@ namespace Raltabex.Web
                 this.lcontenttitle.Text = page.Page_Title;
                 int picid = Request["pid"].TryInt();
                 int action = Request["action"].TryInt();
-                var products = ManagerBase<ProductInfoManager>.Instance.QueryProductInfo(string.Format("Product_Type=3")) as List<product_info>;
+                var products = ManagerBase<ProductInfoManager>.Instance.QueryProductInfo(string.Format("Product_Type={0}", (int)AppEnum.ProductType.NewYear)) as List<product_info>;
                 if (products == null || products.Count == 0)
                 {
                     this.lcontenttitle.Text = "未知标题";

@@ -28,7 +28,7 @@ namespace Raltabex.Web.Admins
         /// </summary>
         private void BindData()
         {
-            var list = ManagerBase<ProductInfoManager>.Instance.QueryProductInfo(string.Format("Product_Type={0}",4), "Sort_Id");
+            var list = ManagerBase<ProductInfoManager>.Instance.QueryProductInfo(string.Format("Product_Type={0}", (int)AppEnum.ProductType.Suit), "Sort_Id");
             this.r_products.DataSource = list;
             this.r_products.DataBind();
         }
@@ -64,8 +64,8 @@ namespace Raltabex.Web.Admins
             model.Picture_Desc = this.txtPictureDes.Text.Trim();
             model.Picture_Min_Path = string.Format("PictureMin/{0}_{1}", Guid.NewGuid().ToString(), Path.GetFileName(this.FileUploadMin.PostedFile.FileName));
             model.Picture_Path = string.Format("Picture/{0}_{1}", Guid.NewGuid().ToString(), Path.GetFileName(this.FileUpload.PostedFile.FileName));
-            model.Product_Type = 4;
-            model.Product_Type_Desc = AppEnum.GetProductType(4);
+            model.Product_Type = (int)AppEnum.ProductType.Suit;
+            model.Product_Type_Desc = AppEnum.GetProductType((int)AppEnum.ProductType.Suit);
             model.Sort_Id = this.txtSortId.Text.TryInt();
             var path = Server.MapPath("~/");
             if (!File.Exists(string.Format("{0}\\{1}", path, model.Picture_Path)))

@@ -19,7 +19,7 @@ namespace Raltabex.Web.Admins
 
         private void BindData()
         {
-            var data = ManagerBase<NewsCenterManager>.Instance.QueryNewsCenter("New_Type=3", "New_Center_Id DESC");
+            var data = ManagerBase<NewsCenterManager>.Instance.QueryNewsCenter("New_Type=" + (int)Model.AppEnum.NewType.HealthKnowledge, "New_Center_Id DESC");
 
             var mdata = DataPaging<Model.news_center>.GetDataSource(AspNetPager, data);
             r_news.DataSource = mdata;
