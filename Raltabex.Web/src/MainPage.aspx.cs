@@ -46,15 +46,15 @@ namespace Raltabex.Web
         {
             StringBuilder exterreport = new StringBuilder();
             StringBuilder news = new StringBuilder();
-            var food = Raltabex.Biz.ManagerBase<NewsCenterManager>.Instance.QueryNewsCenter(10, "New_Type=" + (int)AppEnum.NewType.ExterReport, "New_Center_Id DESC");
-            var notice = Raltabex.Biz.ManagerBase<NewsCenterManager>.Instance.QueryNewsCenter(10, "New_Type=" + (int)AppEnum.NewType.CompanyNew, "New_Center_Id DESC");
+            var reports = Raltabex.Biz.ManagerBase<NewsCenterManager>.Instance.QueryNewsCenter(10, "New_Type=" + (int)AppEnum.NewType.ExterReport, "New_Center_Id DESC");
+            var companyNews = Raltabex.Biz.ManagerBase<NewsCenterManager>.Instance.QueryNewsCenter(10, "New_Type=" + (int)AppEnum.NewType.CompanyNew, "New_Center_Id DESC");
             exterreport.Append("<ul>");
             news.Append("<ul>");
-            foreach (var item in food)
+            foreach (var item in reports)
             {
                 exterreport.AppendFormat("<li><a target=\"_blank\" href=\"{0}\">{1}</a></li>","News.aspx?nid="+item.New_Center_Id,item.New_Title);
             }
-            foreach (var item in notice)
+            foreach (var item in companyNews)
             {
                 news.AppendFormat("<li><a target=\"_blank\" href=\"{0}\">{1}</a></li>", "News.aspx?nid=" + item.New_Center_Id, item.New_Title);
             }

@@ -96,24 +96,24 @@ namespace Raltabex.Web
                 }
 
                   //右箭头
-                this.lrollR.Text = string.Format("<a href=\"ProductSuit.aspx?pid={0}&action=2\"></a>", pics[ni = ni - 1].Product_Id);
+                this.lrollR.Text = string.Format("<a href=\"ProductSuit.aspx?pid={0}&action=2\"></a>", pics[ni - 1].Product_Id);
                 
                 pb_t.Append("</ul>");
                 this.lpicmin.Text = pb_t.ToString();
 
 
-                //查看后一页
-                var next = pics.Where(s => s.Sort_Id < pic.Sort_Id);
-                if (next != null && next.Count() > 0)
-                {
-                    this.lBack.Text = string.Format("<a id=\"Back\" href=\"ProductSuit.aspx?pid={0}\"></a>", next.OrderByDescending(s => s.Sort_Id).First().Product_Id);
-                }
-
                 //查看前一页
-                var before = pics.Where(s => s.Sort_Id > pic.Sort_Id);
+                var before = pics.Where(s => s.Sort_Id < pic.Sort_Id);
                 if (before != null && before.Count() > 0)
                 {
-                    this.lNext.Text = string.Format("<a id=\"Next\" href=\"ProductSuit.aspx?pid={0}\"></a>",before.OrderBy(s => s.Sort_Id).First().Product_Id);
+                    this.lBack.Text = string.Format("<a id=\"Back\" href=\"ProductSuit.aspx?pid={0}\"></a>", before.OrderByDescending(s => s.Sort_Id).First().Product_Id);
+                }
+
+                //查看后一页
+                var next = pics.Where(s => s.Sort_Id > pic.Sort_Id);
+                if (next != null && next.Count() > 0)
+                {
+                    this.lNext.Text = string.Format("<a id=\"Next\" href=\"ProductSuit.aspx?pid={0}\"></a>",next.OrderBy(s => s.Sort_Id).First().Product_Id);
                 }
             }
         }

@@ -63,27 +63,27 @@ namespace Raltabex.Web.Admins
         /// </summary>
         private void SavePicture()
         {
-            product_info bind = new product_info();
-            bind.Create_Time = DateTime.Now;
-            bind.Last_Change_Time = bind.Create_Time;
-            bind.Picture_Desc = this.txtPictureDes.Text.Trim();
-            bind.Picture_Min_Path = string.Format("PictureMin/{0}_{1}", Guid.NewGuid().ToString(), Path.GetFileName(this.FileUploadMin.PostedFile.FileName));
-            bind.Picture_Path = string.Format("Picture/{0}_{1}", Guid.NewGuid().ToString(), Path.GetFileName(this.FileUpload.PostedFile.FileName));
-            bind.Product_Type = (int)AppEnum.ProductType.Dumpling;
-            bind.Product_Type_Desc = AppEnum.GetProductType((int)AppEnum.ProductType.Dumpling);
-            bind.Sort_Id = this.txtSortId.Text.TryInt();
-            string direct = Server.MapPath("~/");
-            if (!File.Exists(string.Format("{0}\\{1}", direct, bind.Picture_Path)))
+            product_info pic = new product_info();
+            pic.Create_Time = DateTime.Now;
+            pic.Last_Change_Time = pic.Create_Time;
+            pic.Picture_Desc = this.txtPictureDes.Text.Trim();
+            pic.Picture_Min_Path = string.Format("PictureMin/{0}_{1}", Guid.NewGuid().ToString(), Path.GetFileName(this.FileUploadMin.PostedFile.FileName));
+            pic.Picture_Path = string.Format("Picture/{0}_{1}", Guid.NewGuid().ToString(), Path.GetFileName(this.FileUpload.PostedFile.FileName));
+            pic.Product_Type = (int)AppEnum.ProductType.Dumpling;
+            pic.Product_Type_Desc = AppEnum.GetProductType((int)AppEnum.ProductType.Dumpling);
+            pic.Sort_Id = this.txtSortId.Text.TryInt();
+            string physicalPath = Server.MapPath("~/");
+            if (!File.Exists(string.Format("{0}\\{1}", physicalPath, pic.Picture_Path)))
             {
-                this.FileUpload.PostedFile.SaveAs(string.Format("{0}\\{1}", direct, bind.Picture_Path));
+                this.FileUpload.PostedFile.SaveAs(string.Format("{0}\\{1}", physicalPath, pic.Picture_Path));
             }
 
-            if (!File.Exists(string.Format("{0}\\{1}", direct, bind.Picture_Min_Path)))
+            if (!File.Exists(string.Format("{0}\\{1}", physicalPath, pic.Picture_Min_Path)))
             {
-                this.FileUploadMin.PostedFile.SaveAs(string.Format("{0}\\{1}", direct, bind.Picture_Min_Path));
+                this.FileUploadMin.PostedFile.SaveAs(string.Format("{0}\\{1}", physicalPath, pic.Picture_Min_Path));
             }
 
-            if (ManagerBase<ProductInfoManager>.Instance.Add(bind) > 0)
+            if (ManagerBase<ProductInfoManager>.Instance.Add(pic) > 0)
             {
                 Util.PageAlert("保存成功");
             }

@@ -58,14 +58,14 @@ namespace Raltabex.Web.Admins
             pic.Product_Type = (int)AppEnum.ProductType.NewYear;
             pic.Product_Type_Desc = AppEnum.GetProductType((int)AppEnum.ProductType.NewYear);
             pic.Sort_Id = txtSortId.Text.TryInt();
-            var virtualpath = Server.MapPath("~/");
-            if (!System.IO.File.Exists(string.Format("{0}\\{1}", virtualpath, pic.Picture_Path)))
+            var physicalPath = Server.MapPath("~/");
+            if (!System.IO.File.Exists(string.Format("{0}\\{1}", physicalPath, pic.Picture_Path)))
             {
-                FileUpload.PostedFile.SaveAs(string.Format("{0}\\{1}", virtualpath, pic.Picture_Path));
+                FileUpload.PostedFile.SaveAs(string.Format("{0}\\{1}", physicalPath, pic.Picture_Path));
             }
-            if (!System.IO.File.Exists(string.Format("{0}\\{1}", virtualpath, pic.Picture_Min_Path)))
+            if (!System.IO.File.Exists(string.Format("{0}\\{1}", physicalPath, pic.Picture_Min_Path)))
             {
-                FileUploadMin.PostedFile.SaveAs(string.Format("{0}\\{1}", virtualpath, pic.Picture_Min_Path));
+                FileUploadMin.PostedFile.SaveAs(string.Format("{0}\\{1}", physicalPath, pic.Picture_Min_Path));
             }
 
             if (ManagerBase<ProductInfoManager>.Instance.Add(pic) > 0)
