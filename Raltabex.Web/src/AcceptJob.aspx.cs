@@ -36,7 +36,7 @@ namespace Raltabex.Web
                 else
                 {
                     var job = jobs.First();
-                    this.lJobName.Text=this.lcontenttitle.Text=job .Job_Position;
+                    this.lJobName.Text=this.lcontenttitle.Text=job.Job_Position;
                 }
             }
         }
@@ -98,20 +98,20 @@ namespace Raltabex.Web
             int jid = Request["jid"].TryInt();
             var resume = new resume_info();
             resume.Ability_Level = txtAbility_Level.Text.Trim();
-            resume .Birthday = txtBirthday.Text.Trim().TryDateTime();
+            resume.Birthday = txtBirthday.Text.Trim().TryDateTime();
             resume.Contact_Address = txtContact_Address.Text.Trim();
             resume.Create_Time = DateTime.Now;
-            resume .Education = ddlEducation.SelectedItem.Text.Trim();
+            resume.Education = ddlEducation.SelectedItem.Text.Trim();
             resume.Email = txtEmail.Text.Trim();
-            resume .Graduation_Time = txtGraduation_Time.Text.Trim().TryDateTime();
+            resume.Graduation_Time = txtGraduation_Time.Text.Trim().TryDateTime();
             resume.Job_Id = jid;
-            resume .Marital_Status = ddlMarital_Status.SelectedItem.Text;
-            resume  .Personal_Resume = txtPersonal_Resume.Text.Trim();
+            resume.Marital_Status = ddlMarital_Status.SelectedItem.Text;
+            resume.Personal_Resume = txtPersonal_Resume.Text.Trim();
             resume.Professional = txtProfessional.Text.Trim();
-            resume  .Sex = ddlSex.SelectedItem.Text;
+            resume.Sex = ddlSex.SelectedItem.Text;
             resume.TelePhone = txtTelePhone.Text.Trim();
             resume.University = txtUniversity.Text.Trim();
-            resume .User_Name = txtUser_Name.Text.Trim();
+            resume.User_Name = txtUser_Name.Text.Trim();
             if (ManagerBase<ResumeInfoManager>.Instance.Add(resume) > 0)
             {
                 Util.PageAlert("提交简历成功");

@@ -45,7 +45,6 @@ namespace Raltabex.Web.Admins
         /// <returns></returns>
         private string CheckInput()
         {
-            int jid = Request["jid"].TryInt();
             string errmsg = string.Empty;
             if (this.txtJob_Position.Text.Trim().Length == 0)
                 errmsg = "请输入职位名称";
@@ -74,7 +73,7 @@ namespace Raltabex.Web.Admins
             int jid = Request["jid"].TryInt();
             var model = new job_info();
             model.Create_Time = DateTime.Now;
-            model.Effective_Duration = this.txtEffective_Duration.Text.Trim().TryDateTime(); ;
+            model.Effective_Duration = this.txtEffective_Duration.Text.Trim().TryDateTime();
             model.Job_Address = this.txtJob_Address.Text.Trim();
             model.Job_Id = jid;
             model.Job_Position = this.txtJob_Position.Text.Trim();
