@@ -1,7 +1,7 @@
 <%@ Page Language="C#" MasterPageFile="~/Master/Admin.master" AutoEventWireup="true" CodeBehind="ViewResumes.aspx.cs" Inherits="Raltabex.Web.Admins.ViewResumes" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <h2>简历列表</h2>
-    <asp:Repeater ID="r_jobs" runat="server">
+    <asp:Repeater ID="r_resumes" runat="server">
         <ItemTemplate>
             <table class="list">
                 <tr><td>应聘职位</td><td><%# Eval("Job_Position") %></td><td>姓名</td><td><%# Eval("User_Name") %></td><td>性别</td><td><%# Eval("Sex") %></td></tr>

@@ -24,8 +24,8 @@ namespace Raltabex.Web.Admins
 
            var mresumes =DataPaging<Model.resume_info>.GetDataSource(AspNetPager, resumes);
 
-           r_jobs.DataSource=mresumes;
-           r_jobs.DataBind();
+           r_resumes.DataSource=mresumes;
+           r_resumes.DataBind();
         }
 
         protected void AspNetPager_PageChanging(object src, Wuqi.Webdiyer.PageChangingEventArgs e)

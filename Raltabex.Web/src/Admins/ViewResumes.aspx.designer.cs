@@ -2,7 +2,7 @@ namespace Raltabex.Web.Admins
 {
     public partial class ViewResumes
     {
-        protected global::System.Web.UI.WebControls.Repeater r_jobs;
+        protected global::System.Web.UI.WebControls.Repeater r_resumes;
         protected global::Wuqi.Webdiyer.AspNetPager AspNetPager;
     }
 }
